@@ -121,12 +121,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
     public enum Standard
     {
         Br,
-        BtBr,
-        BR,
         Le1M,
-        LE,
-        Edr2Mbps,
-        EDR
+        Edr2Mbps
     }
 
     public enum PayloadBitPattern

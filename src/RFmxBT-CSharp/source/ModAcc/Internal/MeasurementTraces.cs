@@ -9,8 +9,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
     internal sealed class MeasurementTraces
     {
         #region Fields
-        private static readonly string MeasurementTraceEnabledTag = AttributeTag.MeasurementTraceEnabled.ToString();
-        private static readonly string MeasurementEnabledTag = AttributeTag.MeasurementEnabled.ToString();
+        private static readonly string MeasurementTraceEnabledTag = AttributeTag.AllTracesEnabled.ToString();
+        private static readonly string MeasurementEnabledTag = AttributeTag.ModulationAccuracyMeasurementEnabled.ToString();
 
         private static readonly Dictionary<string, int> SelectorString = new Dictionary<string, int>()
             {

@@ -35,7 +35,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
 
         private static readonly AttributeTag[] Tier2AdvancedTags =
         {
-            AttributeTag.MeasurementTraceEnabled,
+            AttributeTag.AllTracesEnabled,
         };
 
         private static readonly Dictionary<string, IList<string>> Tier2GroupAttributesDictionary =

@@ -7,7 +7,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
     internal sealed class MeasurementResults
     {
         static readonly string MeasurementFolder = "ModAcc";
-        static readonly string MeasurementEnabledTag = AttributeTag.MeasurementEnabled.ToString();
+        static readonly string MeasurementEnabledTag = AttributeTag.ModulationAccuracyMeasurementEnabled.ToString();
 
         public static IEnumerable<IDriverAttribute> CreateMeasurementResults()
         {
@@ -18,7 +18,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                 new List<IStateChecker>()
                 {
                     measurementEnabledRC,
-                    new StandardBasedPacketStateChecker( new[] { Standard.BR, Standard.LE }),
+                    new StandardBasedPacketStateChecker( new[] { Standard.Br, Standard.Le1M }),
                     new PayloadBitPatternStateChecker(new[] { PayloadBitPattern.PRBS9, PayloadBitPattern.PRBS15})
                 });
 
@@ -26,7 +26,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                 new List<IStateChecker>()
                 {
                     measurementEnabledRC,
-                    new StandardBasedPacketStateChecker( new[] { Standard.BR, Standard.LE }),
+                    new StandardBasedPacketStateChecker( new[] { Standard.Br, Standard.Le1M }),
                     new PayloadBitPatternStateChecker(new[] { PayloadBitPattern.A10AA })
                 });
 
@@ -41,7 +41,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                 new List<IStateChecker>()
                 {
                     measurementEnabledRC,
-                    new StandardBasedPacketStateChecker( new[] { Standard.BR }),
+                    new StandardBasedPacketStateChecker( new[] { Standard.Br }),
                     new PayloadBitPatternStateChecker(new[] { PayloadBitPattern.A10AA })
                 });
 
@@ -49,14 +49,14 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                 new List<IStateChecker>()
                 {
                     measurementEnabledRC,
-                    new StandardBasedPacketStateChecker( new[] { Standard.EDR}),
+                    new StandardBasedPacketStateChecker( new[] { Standard.Edr2Mbps}),
                 });
 
             var measurementConditionLE = new VisibilityStateChecker(
                 new List<IStateChecker>()
                 {
                     measurementEnabledRC,
-                    new StandardBasedPacketStateChecker( new[] { Standard.LE }),
+                    new StandardBasedPacketStateChecker( new[] { Standard.Le1M }),
                 });
             // Results
             return new List<IDriverAttribute>() {

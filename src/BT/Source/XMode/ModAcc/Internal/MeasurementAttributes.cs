@@ -59,7 +59,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                     "I/Q Origin Offset Correction Enabled",
                     AttributeTag.IqOriginOffsetCorrectionEnabled.ToString(),
                     MeasurementFolder,
-                    new StandardBasedPacketStateChecker(new[] { Standard.BtBr }),
+                    new StandardBasedPacketStateChecker(new[] { Standard.Br }),
                     false,
                     true));
             attributes.Add(AttributeFactory.CreateBooleanEnumAttribute(
