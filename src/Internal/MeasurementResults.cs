@@ -30,14 +30,14 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                     new PayloadBitPatternStateChecker(new[] { PayloadBitPattern.A10AA })
                 });
 
-            var commonMeasurementConditionforA5AA = new VisibilityStateChecker(
+            var commonMeasurementConditionForA10AA = new VisibilityStateChecker(
                 new List<IStateChecker>()
                 {
                     measurementEnabledRC,
                     new PayloadBitPatternStateChecker(new[] { PayloadBitPattern.A10AA })
                 });
 
-            var measurementConditionBRforA5AA = new VisibilityStateChecker(
+            var measurementConditionBRForA10AA = new VisibilityStateChecker(
                 new List<IStateChecker>()
                 {
                     measurementEnabledRC,
@@ -178,7 +178,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                     "df2avg Mean",
                     AttributeTag.Df2AverageMean.ToString(),
                     MeasurementFolder,
-                    commonMeasurementConditionforA5AA,
+                    commonMeasurementConditionForA10AA,
                     double.NaN,
                     new DefaultMetricUnitsChecker(Units.Hertz),
                     new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
@@ -196,7 +196,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                     "df2avg Maximum",
                     AttributeTag.Df2AverageMaximum.ToString(),
                     MeasurementFolder,
-                    commonMeasurementConditionforA5AA,
+                    commonMeasurementConditionForA10AA,
                     double.NaN,
                     new DefaultMetricUnitsChecker(Units.Hertz),
                     new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
@@ -214,7 +214,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                     "df2avg Minimum",
                     AttributeTag.Df2AverageMinimum.ToString(),
                     MeasurementFolder,
-                    commonMeasurementConditionforA5AA,
+                    commonMeasurementConditionForA10AA,
                     double.NaN,
                     new DefaultMetricUnitsChecker(Units.Hertz),
                     new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
@@ -232,7 +232,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                     "Peak df2max Maximum",
                     AttributeTag.Df2MaxMaximum.ToString(),
                     MeasurementFolder,
-                    commonMeasurementConditionforA5AA,
+                    commonMeasurementConditionForA10AA,
                     double.NaN,
                     new DefaultMetricUnitsChecker(Units.Hertz),
                     new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
@@ -250,7 +250,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                     "Minimum df2max Minimum",
                     AttributeTag.Df2MaxMinimum.ToString(),
                     MeasurementFolder,
-                    commonMeasurementConditionforA5AA,
+                    commonMeasurementConditionForA10AA,
                     double.NaN,
                     new DefaultMetricUnitsChecker(Units.Hertz),
                     new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
@@ -286,7 +286,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                     "BR Initial Frequency Error Maximum",
                     AttributeTag.BREInitialFrequencyErrorMaximum.ToString(),
                     MeasurementFolder,
-                    measurementConditionBRforA5AA,
+                    measurementConditionBRForA10AA,
                     double.NaN,
                     new DefaultMetricUnitsChecker(Units.Hertz),
                     new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
@@ -304,7 +304,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                     "BR Peak Frequency Drift Maximum",
                     AttributeTag.BRPeakFrequencyDriftMaximum.ToString(),
                     MeasurementFolder,
-                    measurementConditionBRforA5AA,
+                    measurementConditionBRForA10AA,
                     double.NaN,
                     new DefaultMetricUnitsChecker(Units.Hertz),
                     new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
@@ -322,7 +322,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Internal
                     "BR Peak Frequency Drift Rate Maximum",
                     AttributeTag.BRPeakFrequencyDriftRateMaximum.ToString(),
                     MeasurementFolder,
-                    measurementConditionBRforA5AA,
+                    measurementConditionBRForA10AA,
                     double.NaN,
                     new DefaultMetricUnitsChecker(Units.Hertz),
                     new DefaultDoubleRangeChecker(double.NegativeInfinity, double.PositiveInfinity),
