@@ -9,7 +9,7 @@ using Xunit;
 namespace NationalInstruments.InstrumentFramework.RFmx.BT.ModAcc.Tests
 {
     /// <summary>
-    /// The jobs of design.md, then the rules they rest on, run through the plug-in as the host stand-in loads it.
+    /// The plug-in's jobs, then the rules they rest on, run through the plug-in as the host stand-in loads it.
     /// </summary>
     public class ModAccTests
     {

@@ -1,6 +1,6 @@
 // The start, a stand-in for InstrumentStudio starting the plug-in (NI's host program, not rebuilt): it does the
 // host's part and no more. It loads the ModAcc plug-in for mode BT, applies the settings given as Tag=Value through
-// the attributes, and prints what the jobs J1 to J5 of design.md give for the readings of the analyzer stand-in.
+// the attributes, and prints what the plug-in gives for the readings of the analyzer stand-in.
 // Usage: dotnet run --project stubs/Start -- <readings file> [Tag=Value ...]
 using System;
 using System.Collections;
@@ -19,7 +19,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Start
         {
             BluetoothAnalyzer.Load(args[0]);
             var host = new MeasurementHost("ModAcc", "BT");
-            Console.WriteLine($"J1 Load: {host.Factory.MeasurementName}, enabled attribute {host.Factory.MeasurementEnabledAttributeIdentifier}; created {host.Measurement.Name} ({host.Measurement.ShortName})");
+            Console.WriteLine($"Load: {host.Factory.MeasurementName}, enabled attribute {host.Factory.MeasurementEnabledAttributeIdentifier}; created {host.Measurement.Name} ({host.Measurement.ShortName})");
 
             foreach (string[] setting in args.Skip(1).Select(arg => arg.Split('=', 2)))
             {
@@ -29,7 +29,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Start
                     : Convert.ChangeType(setting[1], attribute.Value.GetType(), CultureInfo.InvariantCulture);
             }
 
-            Console.WriteLine("J2 Settings");
+            Console.WriteLine("Settings");
             foreach (IDriverAttribute attribute in host.Attributes.Values)
             {
                 string choices = attribute.Choices == null ? string.Empty : $" of {{{string.Join(", ", attribute.Choices.Values.Cast<string>())}}}";
@@ -42,7 +42,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Start
 
             var builder = new SettingsPanelBuilder();
             var attributeCollections = new Dictionary<string, IRepeatedAttributesCollection>();
-            Console.WriteLine("J3 Settings panel, tier 1");
+            Console.WriteLine("Settings panel, tier 1");
             Print(host.Measurement.SettingsPanel.CreateTier1ViewModelAttributes(builder, host.Attributes, attributeCollections));
             var settingsPanel = (IMeasurementSettingsPanelMultipleMeasurements)host.Measurement.SettingsPanel;
             foreach (IInstrumentPanelsTierTwoListItem item in settingsPanel.CreateTierTwoListItems(builder, host.Attributes, attributeCollections))
@@ -51,14 +51,14 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Start
                 Print(item.CreateViewModelAttributes());
             }
 
-            Console.WriteLine("J4 Results");
+            Console.WriteLine("Results");
             IMeasurementResultsFormatter formatter = host.Measurement.CreateResultsFormatter();
             foreach (IDriverAttribute result in host.ShownResults())
             {
                 Console.WriteLine($"  {result.Name} = {formatter.Format(result)}");
             }
 
-            Console.WriteLine("J5 Traces (* default-visible)");
+            Console.WriteLine("Traces (* default-visible)");
             foreach (ITrace trace in host.AvailableTraces())
             {
                 string mark = host.Measurement.DefaultVisibleTraces.Contains(trace) ? "*" : " ";
